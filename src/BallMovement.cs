@@ -19,7 +19,7 @@ public class BallMovement : MonoBehaviour
 
     private void RandomBall()
     {
-        float randomX = Random.Range(0, -2) == 0 ? -1 : 1;
+        float randomX = Random.Range(0, 2) == 0 ? -1 : 1;
         float randomY = Random.Range(0, 2) == 0 ? -1 : 1;
 
         RB.velocity = new Vector2(speed * randomX, speed * randomY);
